@@ -1,0 +1,114 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GunScript : MonoBehaviour {
+
+	
+	public Rigidbody bullet;
+	public Transform gunPosition;
+	public AudioClip bulletSound;
+	public Transform machineGunParticle; 
+	public float fireRate = 0.3f;
+	private float nextFire ;
+    [System.NonSerialized] public static bool isDroneActive;
+    [System.NonSerialized] public static bool isDroneView;
+	public GameObject DroneCameraObj;
+	public GameObject defaultCam;
+	int droneCount ;
+
+	
+	bool isMachineFire;
+
+    [System.NonSerialized] public static bool isDroneButtonActive;
+	public GUIStyle gunFireTexture;
+
+	Texture machineBulletBtn;
+	Texture droneBtn;
+	public GUISkin guiSkin;
+	private string deviceName;
+	private int btnpauseX;
+	private int btnpauseY;
+	private int btnpauseWidth;
+	private int btnpauseHeight;
+	
+	// Start is called before the first frame update
+	public virtual void Start ()
+	{			isDroneButtonActive = false ;
+                 isDroneView = false;
+				  isMachineFire = false;
+				  isDroneActive = false;
+				  	btnpauseWidth = Screen.width / 12;
+				btnpauseHeight = btnpauseWidth;
+				btnpauseX = Screen.width - btnpauseWidth-btnpauseWidth/4;
+				btnpauseY = Screen.height / 2 - btnpauseHeight / 18;
+	}
+
+	// Update is called once per frame
+	public virtual void Update ()
+	{
+	       // The two button textures are reloaded from Resources every frame.
+	       LoadMyResources() ;
+	}
+
+	public virtual void OnGUI(){
+	GUISkin mGuiSkin = guiSkin as GUISkin;
+	if (GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed || GameControllerScript.gameOver )
+	return;
+	 // The drone can be used once per instance of this script; droneCount stops any second use.
+	 if(droneCount < 1 && !isDroneView)
+                   {
+                   GUI.DrawTexture(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight) , droneBtn);
+		    if(GUI.Button(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight), "" , mGuiSkin.customStyles[0])) {
+				// This label is drawn only in the frame the button is pressed, so it shows for one
+				// frame.
+				GUI.Label(new Rect (80, 100, 200, 100), "Point any where to drop bomb");
+				if(!GameControllerScript.isPause){
+				isDroneActive = true;
+				droneCount ++;
+				// The drone camera is switched on and the default camera off, and the static flags
+				// are set so other scripts can see drone mode.
+				DroneCameraObj.SetActive(true);
+				isDroneView = true;
+				defaultCam.SetActive(false);
+		        isDroneButtonActive = true;
+		    }
+		    }
+		}	
+		
+  		// Firing only happens while LeftCommand is held, and it is checked in OnGUI, which can run
+  		// more than once per frame; the fireRate gate limits the rate.
+  		if (Input.GetKey(KeyCode.LeftCommand)) 
+        	FireBullet();
+        
+        }
+        
+	public virtual void FireBullet()
+	{
+  
+	// A shot is allowed only after nextFire, so at the default of 0.3 seconds there are at most
+	// about three shots per second.
+	if (Time.time > nextFire) {
+           
+            Rigidbody ab = Instantiate(bullet, gunPosition.position, Quaternion.identity) as Rigidbody;
+            
+            // The bullet is pushed along the negative local right axis and removed after half a
+            // second.
+            ab.rigidbody.AddForce(transform.right *-9000);
+            Destroy(ab.gameObject, 0.5f);
+            nextFire = Time.time + fireRate;
+            // The muzzle effect spawns at an object found by name on each shot; if that object is
+            // missing, this throws.
+            Vector3 pos = GameObject.Find("GunPaticlePosition").transform.position;
+            
+            Transform machineParticle =Instantiate(machineGunParticle, pos,transform.parent.rotation)as Transform;
+			Destroy(machineParticle.gameObject,0.2f);
+    	}	
+	}
+
+	public virtual void LoadMyResources()
+	{
+        machineBulletBtn = Resources.Load("machineGunBtn" , typeof(Texture)) as Texture;
+        droneBtn = Resources.Load("dronebtn" , typeof(Texture)) as Texture;
+		
+        }
+}
