@@ -69,8 +69,10 @@ namespace UnityEngine {
 				if (routine.frame < frame && Time.time + 0.0001f >= routine.resumeAt && !Advance(routine))
 					routines.Remove(routine);
 			drawn.Clear();
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in Behaviours()) {
+				GUI.Begin();
 				Send(behaviour, "OnGUI");
+			}
 			foreach (KeyValuePair<float, Object> destroy in destroys.ToArray())
 				if (destroy.Key <= Time.time + 0.0001f) {
 					destroys.Remove(destroy);

@@ -52,6 +52,12 @@ namespace UnityEngine {
 			offsetY -= group.y;
 		}
 
+		// Each OnGUI call starts outside any group, as in the engine.
+		internal static void Begin () {
+			groups.Clear();
+			offsetX = offsetY = 0;
+		}
+
 		static void Draw (string what, Rect position) {
 			Engine.drawn.Add(what + " " + new Rect(position.x + offsetX, position.y + offsetY, position.width, position.height));
 		}
