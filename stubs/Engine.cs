@@ -161,7 +161,7 @@ namespace UnityEngine {
 		public static int width, height;
 	}
 
-	public enum KeyCode { None, Return, Escape, Space, LeftCommand }
+	public enum KeyCode { Escape, Space, LeftCommand }
 
 	public static class Input {
 		public static bool anyKeyDown { get { return Engine.mouseDown || Engine.down.Count > 0; } }
