@@ -31,6 +31,10 @@ public class GameTests {
 		Do("click 1400 870", "wait 0.1");
 	}
 
+	int Logged (string text) {
+		return log.ToString().Split(text).Length - 1;
+	}
+
 	static bool Drew (string what) {
 		return Engine.drawn.Exists(drawn => drawn == what || drawn.StartsWith(what + " ("));
 	}
@@ -142,8 +146,9 @@ public class GameTests {
 	[Fact]
 	public void PauseMenuShowsThisLevelsTargetsResumesRestartsAndLeaves () {
 		Level(3);
+		int before = Logged("Ad: interstitial");
 		Do("set GameControllerScript.tankDestroyedCount 4", "click 1760 160");
-		Assert.Contains("Ad: interstitial", log.ToString());
+		Assert.Equal(before + 1, Logged("Ad: interstitial"));
 		Assert.True(GameControllerScript.isPause);
 		Assert.True(Drew("label  Mission Status: \\n\\n  Destroy the enemy tanks  (4 / 20)\\n  Destroy the machine guns  (0 / 7)\\n"));
 		Do("click 1160 300");
@@ -208,9 +213,9 @@ public class GameTests {
 		Assert.False(EnemyBulletCollision.isPlayerDestroyed);
 		for (int i = 0; i < 10; i++)
 			Do("touch EnemyBullet");
-		int before = log.ToString().Split("Ad: interstitial").Length;
+		int before = Logged("Ad: interstitial");
 		Do("click 680 840", "wait 0.02");
-		Assert.Equal(before + 1, log.ToString().Split("Ad: interstitial").Length);
+		Assert.Equal(before + 1, Logged("Ad: interstitial"));
 		Assert.Equal(0, Application.loadedLevel);
 	}
 
@@ -224,13 +229,13 @@ public class GameTests {
 		Assert.Equal(3.5f, Find("machineGunParticle(Clone)").transform.position.z);
 		Do("wait 0.2");
 		Assert.Null(Find("machineGunParticle(Clone)"));
-		Assert.Equal(1, log.ToString().Split("Instantiate bullet").Length - 1);
+		Assert.Equal(1, Logged("Instantiate bullet"));
 		Do("wait 0.3");
 		Assert.DoesNotContain(bullet.gameObject, Engine.objects);
 		Do("wait 0.5");
-		Assert.Equal(4, log.ToString().Split("Instantiate bullet").Length - 1);
+		Assert.Equal(4, Logged("Instantiate bullet"));
 		Do("release LeftCommand", "wait 1");
-		Assert.Equal(4, log.ToString().Split("Instantiate bullet").Length - 1);
+		Assert.Equal(4, Logged("Instantiate bullet"));
 	}
 
 	[Fact]
