@@ -387,15 +387,17 @@ public class GameControllerScript: MonoBehaviour
 				}
 				if(GUI.Button(new Rect(Screen.width*0.57f,Screen.height*0.72f,Screen.width*0.15f,Screen.height*0.12f),nextLevelTex,guiSkin.customStyles[9])){
 					// Saves "LevelSel" before loading the next scene so the newly reached level is
-					// stored.
+					// stored, unless a higher level is stored already.
 					if(Application.loadedLevel==1){
 							
+						if(PlayerPrefs.GetInt("LevelSel")<2)
 						PlayerPrefs.SetInt("LevelSel",2);
 						Application.LoadLevel(2);
 						
 					}else if(Application.loadedLevel==2){
 						
 						
+						if(PlayerPrefs.GetInt("LevelSel")<3)
 						PlayerPrefs.SetInt("LevelSel",3);	
 						Application.LoadLevel(3);
 
@@ -506,6 +508,7 @@ public class GameControllerScript: MonoBehaviour
 						
 					}else if(Application.loadedLevel==3){
 						
+						if(PlayerPrefs.GetInt("LevelSel")<4)
 						PlayerPrefs.SetInt("LevelSel",4);
 						Application.LoadLevel(4);
 						

@@ -59,9 +59,6 @@ public class GunScript : MonoBehaviour {
                    {
                    GUI.DrawTexture(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight) , droneBtn);
 		    if(GUI.Button(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight), "" , mGuiSkin.customStyles[0])) {
-				// This label is drawn only in the frame the button is pressed, so it shows for one
-				// frame.
-				GUI.Label(new Rect (80, 100, 200, 100), "Point any where to drop bomb");
 				if(!GameControllerScript.isPause){
 				isDroneActive = true;
 				droneCount ++;
@@ -74,6 +71,9 @@ public class GunScript : MonoBehaviour {
 		    }
 		    }
 		}	
+		// The instruction stays on screen while the drone view is on.
+		if(isDroneView)
+		GUI.Label(new Rect (80, 100, 200, 100), "Point any where to drop bomb");
 		
   		// Firing only happens while LeftCommand is held, and it is checked in OnGUI, which can run
   		// more than once per frame; the fireRate gate limits the rate.

@@ -81,15 +81,9 @@ public class MainMenuUI : MonoBehaviour {
 	[System.NonSerialized] public static AndroidJavaClass pluginClass;
 	[System.NonSerialized] public static AndroidJavaObject jObject;
 	
-	/// <summary>
-	/// Screen size is read once here, so the quit screen keeps this size even if the screen changes
-	/// later.
-	/// </summary>
 	public MainMenuUI()
 	{
      	 MissionsThumbs= new Texture[5];
-		 SW = Screen.width;
-		 SH = Screen.height;
 	}
 
 	public virtual void Awake()
@@ -123,6 +117,10 @@ public class MainMenuUI : MonoBehaviour {
 
 		}
 		LoadMyResources(); 
+		// The quit screen's size is read here, once, as the engine allows no Screen reads in the
+		// constructor.
+		SW = Screen.width;
+		SH = Screen.height;
 		// The dialog is half the screen in each direction, centred horizontally and resting on the
 		// bottom edge.
 		mainDialogWidth = Screen.width / 2;
@@ -286,25 +284,23 @@ public class MainMenuUI : MonoBehaviour {
 				GUI.BeginGroup(new Rect(Screen.width/15 ,0 ,Screen.width , Screen.height));
                 	GUI.DrawTexture(new Rect(helpImageX , helpImageY , helpImageWidth , helpImageHeight) , instructionBG);
                 	GUI.DrawTexture(new Rect(helpImageX , helpImageY , helpImageWidth , helpImageHeight) , leve1s[i]);
-                	// LevelSel holds the highest unlocked level; level i is unlocked only when it
-                	// equals i+1, so a larger stored value locks earlier levels again.
+                	// LevelSel holds the highest unlocked level; level i is unlocked when it is at least
+                	// i+1.
                 	int st = PlayerPrefs.GetInt("LevelSel");
 				// The lock icon is shown on the same rule that the start button checks below.
-				if(i == 1 && st != 2)
+				if(i == 1 && st < 2)
                 GUI.DrawTexture(new Rect(Screen.width  * 0.35f , Screen.height*0.42f , Screen.width*0.1f , Screen.height*0.23f) , lockText);
-                if(i == 2 && st != 3)
+                if(i == 2 && st < 3)
                 GUI.DrawTexture(new Rect(Screen.width  * 0.35f , Screen.height*0.42f , Screen.width*0.1f , Screen.height*0.23f) , lockText);
-                if(i == 3 && st != 4)
+                if(i == 3 && st < 4)
                 GUI.DrawTexture(new Rect(Screen.width  * 0.35f , Screen.height*0.42f , Screen.width*0.1f , Screen.height*0.23f) , lockText);
-                if(i == 4 && st != 5)
+                if(i == 4 && st < 5)
                 GUI.DrawTexture(new Rect(Screen.width  * 0.35f , Screen.height*0.42f , Screen.width*0.1f , Screen.height*0.23f) , lockText);
                 
 				// Only the first four levels can start; index 4 shows the disabled start texture.
 				if(i == 0 || i == 1 || i == 2 || i == 3)
 				{
-                // The start texture is drawn at 70 percent of the height, but its button uses
-                // startButtonY, so the two can differ.
-                GUI.DrawTexture(new Rect(startButtonX ,  Screen.height*0.7f , startButtonWidth , startButtonHeight) , startBtn);
+                GUI.DrawTexture(new Rect(startButtonX ,  startButtonY , startButtonWidth , startButtonHeight) , startBtn);
                 
 				if(GUI.Button(new Rect(startButtonX ,  startButtonY , startButtonWidth , startButtonHeight) ,"" , mySkin.customStyles[0])){
 				if(i == 0){
@@ -315,18 +311,18 @@ public class MainMenuUI : MonoBehaviour {
                 // Level index i maps to scene i+1, because scene 0 is this menu.
                 Application.LoadLevel(i+1);
                 }
-                else if(i == 1 && st == 2){
+                else if(i == 1 && st >= 2){
 				AdmobMIRETRA_Interstitial.showInterstitial();
 				StartCoroutine(Load());
                 Application.LoadLevel(i+1);
                 }
                 
-                else if(i == 2 && st == 3){
+                else if(i == 2 && st >= 3){
 				AdmobMIRETRA_Interstitial.showInterstitial();
 				StartCoroutine(Load());
                 Application.LoadLevel(i+1);
                 }
-                else if(i == 3 && st == 4){
+                else if(i == 3 && st >= 4){
 				AdmobMIRETRA_Interstitial.showInterstitial();
 				StartCoroutine(Load());
                 Application.LoadLevel(i+1);
@@ -371,9 +367,8 @@ public class MainMenuUI : MonoBehaviour {
         if(GUI.Button(new Rect(SW*0.65f , SH*0.37f + SH*0.28f , SH*0.17f , SH*0.1f), ""))
         Application.Quit();
 
-        // The close texture is drawn at 18 percent height, while its button starts at 17 percent.
         GUI.DrawTexture(new Rect(SW*0.8f , SH*0.18f , SH*0.09f , SH*0.09f), closebtn);
-        if(GUI.Button(new Rect(SW*0.8f , SH*0.17f , SH*0.09f , SH*0.09f), "")) isQuit = false;
+        if(GUI.Button(new Rect(SW*0.8f , SH*0.18f , SH*0.09f , SH*0.09f), "")) isQuit = false;
 	    }
      }
 	

@@ -113,17 +113,17 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void LevelSelUnlocksOnlyItsOwnLevel () {
+	public void LevelSelUnlocksItsLevelAndTheEarlierOnes () {
 		Start();
 		PlayerPrefs.SetInt("LevelSel", 3);
-		Do("click 960 420", "click 1830 540", "wait 0.02");
+		Do("click 960 420", "click 1830 540", "click 1830 540", "click 1830 540", "wait 0.02");
 		Assert.True(Drew("texture lock"));
 		Do("click 1400 870");
 		Assert.Equal(0, Application.loadedLevel);
-		Do("click 1830 540", "wait 0.02");
+		Do("click 90 540", "click 90 540", "wait 0.02");
 		Assert.False(Drew("texture lock"));
 		Do("click 1400 870");
-		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(2, Application.loadedLevel);
 		Level(1);
 		Assert.Equal(1, Application.loadedLevel);
 	}
@@ -177,6 +177,10 @@ public class GameTests {
 		Assert.Equal(0, GameControllerScript.tankDestroyedCount);
 		Do("set GameControllerScript.tankDestroyedCount 9", "set GameControllerScript.machineGunDestroyedCount 2", "click 900 840", "wait 0.02");
 		Assert.Equal(0, Application.loadedLevel);
+		Level(1);
+		PlayerPrefs.SetInt("LevelSel", 4);
+		Do("set GameControllerScript.tankDestroyedCount 9", "set GameControllerScript.machineGunDestroyedCount 2", "click 1240 840", "wait 0.02");
+		Assert.Equal(4, PlayerPrefs.GetInt("LevelSel"));
 	}
 
 	[Fact]
