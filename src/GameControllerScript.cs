@@ -226,7 +226,6 @@ public class GameControllerScript: MonoBehaviour
 	
 	void  OnGUI (){
 
-		bool b=true;
 		// Font sizes follow the screen height on every call. For example, at 1080 px high, style 2
 		// is 54 and style 5 is 27. The skin must define custom styles 0 to 9.
 		guiSkin.customStyles[2].fontSize=Screen.height/20;
@@ -331,7 +330,7 @@ public class GameControllerScript: MonoBehaviour
 				// showAd lets the interstitial fire once per result screen instead of on every
 				// OnGUI call. The menu, restart and pause-restart buttons set it back to true
 				// before loading a scene.
-				if(showAd==b)
+				if(showAd)
 				{
 					AdmobMIRETRA_Interstitial.showInterstitial();
 					showAd=false;
@@ -435,7 +434,7 @@ public class GameControllerScript: MonoBehaviour
 			
 			if(Application.loadedLevel==3 || Application.loadedLevel==4){
 				
-				if(showAd==b)
+				if(showAd)
 				{
 					AdmobMIRETRA_Interstitial.showInterstitial();
 					showAd=false;
@@ -542,7 +541,7 @@ public class GameControllerScript: MonoBehaviour
 		if(EnemyBulletCollision.isPlayerDestroyed){
 			
 			
-			if(showAd==b)
+			if(showAd)
 			{
 				AdmobMIRETRA_Interstitial.showInterstitial();
 				showAd=false;
@@ -638,14 +637,13 @@ public class GameControllerScript: MonoBehaviour
 	public void GetPreferencesData(){
 		
 	// The stored total is an int. The sum is not checked against int range.
-	int i  = PlayerPrefs.GetInt ("XPPoint");
-	int y = i + xpPoint;
+	int xpTotal  = PlayerPrefs.GetInt ("XPPoint");
 
-	PlayerPrefs.SetInt ("XPPoint", y);
-	 i  = PlayerPrefs.GetInt("XPPoint");
+	PlayerPrefs.SetInt ("XPPoint", xpTotal + xpPoint);
+	 xpTotal  = PlayerPrefs.GetInt("XPPoint");
 
 		isGameOver=false;
-	xpEarn=i;
+	xpEarn=xpTotal;
 	
 	}
 	

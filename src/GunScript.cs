@@ -51,14 +51,13 @@ public class GunScript : MonoBehaviour {
 	}
 
 	public virtual void OnGUI(){
-	GUISkin mGuiSkin = guiSkin as GUISkin;
 	if (GameControllerScript.isPause || EnemyBulletCollision.isPlayerDestroyed || GameControllerScript.gameOver )
 	return;
 	 // The drone can be used once per instance of this script; droneCount stops any second use.
 	 if(droneCount < 1 && !isDroneView)
                    {
                    GUI.DrawTexture(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight) , droneBtn);
-		    if(GUI.Button(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight), "" , mGuiSkin.customStyles[0])) {
+		    if(GUI.Button(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight), "" , guiSkin.customStyles[0])) {
 				if(!GameControllerScript.isPause){
 				isDroneActive = true;
 				droneCount ++;
@@ -93,7 +92,7 @@ public class GunScript : MonoBehaviour {
             
             // The bullet is pushed along the negative local right axis and removed after half a
             // second.
-            ab.rigidbody.AddForce(transform.right *-9000);
+            ab.AddForce(transform.right *-9000);
             Destroy(ab.gameObject, 0.5f);
             nextFire = Time.time + fireRate;
             // The muzzle effect spawns at an object found by name on each shot; if that object is

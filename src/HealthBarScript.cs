@@ -41,7 +41,6 @@ using UnityEngine;
 	currentHealth = GameControllerScript.maxHealth;
 	fgLength = (currentHealth/100)*btnHealthWidth/1.23f;
 	}
-	int txtClock = 15 ;
 	
 	if (!GunScript.isDroneActive) {
 				// The fill height is the bar height minus 1.6 times itself, so it comes out

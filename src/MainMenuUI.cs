@@ -151,8 +151,8 @@ public class MainMenuUI : MonoBehaviour {
 
 		// The arrow buttons are half the start width and half the help image height, centred
 		// vertically.
-		arrowButtonWidth =(int) startButtonWidth / 2;
-		arrowButtonHeight =(int) helpImageHeight / 2;
+		arrowButtonWidth = startButtonWidth / 2;
+		arrowButtonHeight = helpImageHeight / 2;
 		arrowButtonX =0;
 		arrowButtonY =(int) (helpImageY + helpImageHeight / 2 - arrowButtonHeight / 2);
 	}
