@@ -19,7 +19,7 @@ public class GameControllerScript: MonoBehaviour
 	public static bool isPause = false;
 
 	public static bool gameOver = false;
-	private  bool isGameOver = true;
+	private  bool isXPPending = true;
 
 	public GUISkin guiSkin;
 	public GUIStyle objectiveFont;
@@ -37,7 +37,7 @@ public class GameControllerScript: MonoBehaviour
 	private Texture pauseInfBG;
 
 
-	private Texture meneTex;
+	private Texture menuTex;
 	private Texture nextLevelTex;
 	private Texture restartTex;
 	private Texture popupTex;
@@ -55,7 +55,7 @@ public class GameControllerScript: MonoBehaviour
 	private int pauseDialogX;
 	private int pauseDialogY;
 	private int pauseDialogWidth;
-	private int pauseDialogeHeight;
+	private int pauseDialogHeight;
 	
 	private int restartX;
 	private int restartY;
@@ -153,14 +153,14 @@ public class GameControllerScript: MonoBehaviour
 		// At 1920x1080 the dialog is 711 by 490 at x = 605 and y = 122. The restart, menu and
 		// resume rects below are stacked from it.
 		pauseDialogWidth=(int)(Screen.width/2.7f);
-		pauseDialogeHeight=(int)(Screen.height/2.2f);
+		pauseDialogHeight=(int)(Screen.height/2.2f);
 		pauseDialogX=Screen.width/2-pauseDialogWidth/2;
-		pauseDialogY=pauseDialogeHeight/4;
+		pauseDialogY=pauseDialogHeight/4;
 		
 		restartWidth=pauseDialogWidth/2;
-		restartHeight=pauseDialogeHeight/4;
+		restartHeight=pauseDialogHeight/4;
 		restartX=Screen.width/2-restartWidth/2;
-		restartY=pauseDialogY+pauseDialogeHeight/4;
+		restartY=pauseDialogY+pauseDialogHeight/4;
 		
 		MMWidth=restartWidth;
 		MMHeight=restartHeight;
@@ -180,7 +180,7 @@ public class GameControllerScript: MonoBehaviour
 		labelWidth=Screen.width/2;
 		labelHeight=(int)(Screen.height/3.2f);
 		labelX=Screen.width/2-labelWidth/2;
-		labelY=pauseDialogY+pauseDialogeHeight+restartHeight/3;
+		labelY=pauseDialogY+pauseDialogHeight+restartHeight/3;
 
 
 
@@ -278,7 +278,7 @@ public class GameControllerScript: MonoBehaviour
 				
 			}
 			
-			GUI.DrawTexture(new Rect(Screen.width*0.415f,Screen.height*0.4f,Screen.width*0.15f,Screen.height*0.12f),meneTex);
+			GUI.DrawTexture(new Rect(Screen.width*0.415f,Screen.height*0.4f,Screen.width*0.15f,Screen.height*0.12f),menuTex);
 			if(GUI.Button(new Rect(Screen.width*0.415f,Screen.height*0.4f,Screen.width*0.15f,Screen.height*0.12f),string.Empty,guiSkin.customStyles[0])){
 				showAd=true;
 				isPause=false;
@@ -340,10 +340,10 @@ public class GameControllerScript: MonoBehaviour
 				print("level complete ______________");
 				gameOver=true;
 				isPause=false;
-				// isGameOver starts true and GetPreferencesData sets it false, so the stored XP
+				// isXPPending starts true and GetPreferencesData sets it false, so the stored XP
 				// total is updated once per scene load. OnGUI runs several times per frame, and
 				// without this guard xpPoint would be added again on every call.
-				if(isGameOver)
+				if(isXPPending)
 					GetPreferencesData();
 				GUI.DrawTexture(new Rect(0,0,Screen.width*1,Screen.height*1),blackFillTexture); 
 				GUI.DrawTexture(new Rect(Screen.width*0.18f,Screen.height*0.16f,Screen.width*0.61f,Screen.height*0.58f),levelComplete);  
@@ -379,7 +379,7 @@ public class GameControllerScript: MonoBehaviour
 				GUI.Label(new Rect(earnedX-earnedWidth/8,earnedY-earnedHeight/2.5f, earnedWidth, earnedHeight),"XP Earned:",guiSkin.customStyles[3]);
 				GUI.Label(new Rect(detailX+detailWidth,detailY+detailHeight*2.6f, detailWidth/1.2f, detailHeight),xpEarn.ToString(),guiSkin.customStyles[7]);
 				
-				if(GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.72f,Screen.width*0.15f,Screen.height*0.12f),meneTex,guiSkin.customStyles[9])){
+				if(GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.72f,Screen.width*0.15f,Screen.height*0.12f),menuTex,guiSkin.customStyles[9])){
 						showAd=true;
 									
 					Application.LoadLevel(0);
@@ -452,7 +452,7 @@ public class GameControllerScript: MonoBehaviour
 					Unityads.unityAdShow=true;
 				}
 				
-				if(isGameOver)
+				if(isXPPending)
 					GetPreferencesData();
 				GUI.DrawTexture(new Rect(0,0,Screen.width*1,Screen.height*1),blackFillTexture); 
 				GUI.DrawTexture(new Rect(Screen.width*0.18f,Screen.height*0.16f,Screen.width*0.61f,Screen.height*0.58f),levelComplete);  
@@ -488,7 +488,7 @@ public class GameControllerScript: MonoBehaviour
 				GUI.Label(new Rect(earnedX-earnedWidth/8,earnedY-earnedHeight/2.5f, earnedWidth, earnedHeight),"XP Earned:",guiSkin.customStyles[3]);
 				GUI.Label(new Rect(detailX+detailWidth,detailY+detailHeight*2.6f, detailWidth/1.2f, detailHeight),xpEarn.ToString(),guiSkin.customStyles[7]);
 				
-				if(GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.72f,Screen.width*0.15f,Screen.height*0.12f),meneTex,guiSkin.customStyles[9])){
+				if(GUI.Button(new Rect(Screen.width*0.4f,Screen.height*0.72f,Screen.width*0.15f,Screen.height*0.12f),menuTex,guiSkin.customStyles[9])){
 					showAd=true;
 					
 					Application.LoadLevel(0);
@@ -551,7 +551,7 @@ public class GameControllerScript: MonoBehaviour
 			print("Player destroyed");
 			isPause=false;
 			
-			if(isGameOver)
+			if(isXPPending)
 				GetPreferencesData();
 			
 			GUI.DrawTexture(new Rect(0,0,Screen.width*1,Screen.height*1),blackFillTexture); 
@@ -588,7 +588,7 @@ public class GameControllerScript: MonoBehaviour
 			GUI.Label(new Rect(earnedX-earnedWidth/8,earnedY-earnedHeight/2.5f, earnedWidth, earnedHeight),"XP Earned:",guiSkin.customStyles[3]);
 			GUI.Label(new Rect(detailX+detailWidth,detailY+detailHeight*2.6f, detailWidth/1.2f, detailHeight),xpEarn.ToString(),guiSkin.customStyles[7]);
 			
-			if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.72f,Screen.width*0.15f,Screen.height*0.12f),meneTex,guiSkin.customStyles[9])){
+			if(GUI.Button(new Rect(Screen.width*0.28f,Screen.height*0.72f,Screen.width*0.15f,Screen.height*0.12f),menuTex,guiSkin.customStyles[9])){
 
 				// This button shows the interstitial directly, without checking showAd.
 				AdmobMIRETRA_Interstitial.showInterstitial();
@@ -616,7 +616,7 @@ public class GameControllerScript: MonoBehaviour
 		pauseInfBG= (Texture)Resources.Load("pauseInfoBG 1",typeof(Texture));
 		blackFillTexture=(Texture)Resources.Load("blackFillout",typeof(Texture));
 		
-		meneTex= (Texture)Resources.Load("menu",typeof(Texture));
+		menuTex= (Texture)Resources.Load("menu",typeof(Texture));
 		nextLevelTex= (Texture)Resources.Load("next level-1",typeof(Texture));
 		restartTex= (Texture)Resources.Load("restart",typeof(Texture));
 		popupTex= (Texture)Resources.Load("popup",typeof(Texture));
@@ -642,7 +642,7 @@ public class GameControllerScript: MonoBehaviour
 	PlayerPrefs.SetInt ("XPPoint", xpTotal + xpPoint);
 	 xpTotal  = PlayerPrefs.GetInt("XPPoint");
 
-		isGameOver=false;
+		isXPPending=false;
 	xpEarn=xpTotal;
 	
 	}

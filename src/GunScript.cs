@@ -26,10 +26,10 @@ public class GunScript : MonoBehaviour {
 	Texture droneBtn;
 	public GUISkin guiSkin;
 	private string deviceName;
-	private int btnpauseX;
-	private int btnpauseY;
-	private int btnpauseWidth;
-	private int btnpauseHeight;
+	private int btnDroneX;
+	private int btnDroneY;
+	private int btnDroneWidth;
+	private int btnDroneHeight;
 	
 	// Start is called before the first frame update
 	public virtual void Start ()
@@ -37,10 +37,10 @@ public class GunScript : MonoBehaviour {
                  isDroneView = false;
 				  isMachineFire = false;
 				  isDroneActive = false;
-				  	btnpauseWidth = Screen.width / 12;
-				btnpauseHeight = btnpauseWidth;
-				btnpauseX = Screen.width - btnpauseWidth-btnpauseWidth/4;
-				btnpauseY = Screen.height / 2 - btnpauseHeight / 18;
+				  	btnDroneWidth = Screen.width / 12;
+				btnDroneHeight = btnDroneWidth;
+				btnDroneX = Screen.width - btnDroneWidth-btnDroneWidth/4;
+				btnDroneY = Screen.height / 2 - btnDroneHeight / 18;
 	}
 
 	// Update is called once per frame
@@ -56,8 +56,8 @@ public class GunScript : MonoBehaviour {
 	 // The drone can be used once per instance of this script; droneCount stops any second use.
 	 if(droneCount < 1 && !isDroneView)
                    {
-                   GUI.DrawTexture(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight) , droneBtn);
-		    if(GUI.Button(new Rect(btnpauseX , btnpauseY , btnpauseWidth , btnpauseHeight), "" , guiSkin.customStyles[0])) {
+                   GUI.DrawTexture(new Rect(btnDroneX , btnDroneY , btnDroneWidth , btnDroneHeight) , droneBtn);
+		    if(GUI.Button(new Rect(btnDroneX , btnDroneY , btnDroneWidth , btnDroneHeight), "" , guiSkin.customStyles[0])) {
 				if(!GameControllerScript.isPause){
 				isDroneActive = true;
 				droneCount ++;
@@ -88,12 +88,12 @@ public class GunScript : MonoBehaviour {
 	// about three shots per second.
 	if (Time.time > nextFire) {
            
-            Rigidbody ab = Instantiate(bullet, gunPosition.position, Quaternion.identity) as Rigidbody;
+            Rigidbody bulletClone = Instantiate(bullet, gunPosition.position, Quaternion.identity) as Rigidbody;
             
             // The bullet is pushed along the negative local right axis and removed after half a
             // second.
-            ab.AddForce(transform.right *-9000);
-            Destroy(ab.gameObject, 0.5f);
+            bulletClone.AddForce(transform.right *-9000);
+            Destroy(bulletClone.gameObject, 0.5f);
             nextFire = Time.time + fireRate;
             // The muzzle effect spawns at an object found by name on each shot; if that object is
             // missing, this throws.

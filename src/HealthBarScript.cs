@@ -7,10 +7,10 @@ using UnityEngine;
 	public float clockFGMaxWidth ;
 	private object startTime;
 	public float currentHealth ;
-	private int btnHealthX;
-	private int btnHealthY;
-	private int btnHealthWidth ;
-	private int btnHealthHeight ;
+	private int healthBarX;
+	private int healthBarY;
+	private int healthBarWidth ;
+	private int healthBarHeight ;
 
 		// Start is called before the first frame update
 	public virtual void Start ()
@@ -21,10 +21,10 @@ using UnityEngine;
 				currentHealth = 100;
 				// The bar is a third of the screen wide and an eighth of that tall, e.g. 960 wide
 				// gives 320 by 40, placed at 20,20.
-				btnHealthWidth = Screen.width / 3;
-				btnHealthHeight = btnHealthWidth/8;
-				btnHealthX = btnHealthHeight/2;
-				btnHealthY = btnHealthX;
+				healthBarWidth = Screen.width / 3;
+				healthBarHeight = healthBarWidth/8;
+				healthBarX = healthBarHeight/2;
+				healthBarY = healthBarX;
 	}
 
 	public virtual void OnGUI ()
@@ -36,17 +36,17 @@ using UnityEngine;
 	// When the static health-fall flag is set, the shared max health overwrites the local value
 	// before the bar is sized.
 	if(!GameControllerScript.isHealthFall)
-	fgLength = (currentHealth/100)*btnHealthWidth/1.23f;
+	fgLength = (currentHealth/100)*healthBarWidth/1.23f;
 	else{
 	currentHealth = GameControllerScript.maxHealth;
-	fgLength = (currentHealth/100)*btnHealthWidth/1.23f;
+	fgLength = (currentHealth/100)*healthBarWidth/1.23f;
 	}
 	
 	if (!GunScript.isDroneActive) {
 				// The fill height is the bar height minus 1.6 times itself, so it comes out
 				// negative.
-				GUI.DrawTexture (new Rect (btnHealthX + btnHealthX*2, btnHealthY + btnHealthY*1.6f, fgLength, btnHealthHeight - btnHealthHeight*1.6f), clockFG);
-				GUI.DrawTexture (new Rect (btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
+				GUI.DrawTexture (new Rect (healthBarX + healthBarX*2, healthBarY + healthBarY*1.6f, fgLength, healthBarHeight - healthBarHeight*1.6f), clockFG);
+				GUI.DrawTexture (new Rect (healthBarX, healthBarY, healthBarWidth, healthBarHeight), clockBG);
 		}
 
 	}

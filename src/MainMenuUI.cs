@@ -48,7 +48,7 @@ public class MainMenuUI : MonoBehaviour {
     int mainDialogX;
 	int mainDialogY;
 	int mainDialogWidth;
-	int mainDialogheight ;
+	int mainDialogHeight ;
 
 	int mainButtonX ;
 	int mainButtonY ;
@@ -124,9 +124,9 @@ public class MainMenuUI : MonoBehaviour {
 		// The dialog is half the screen in each direction, centred horizontally and resting on the
 		// bottom edge.
 		mainDialogWidth = Screen.width / 2;
-		mainDialogheight = Screen.height / 2;
+		mainDialogHeight = Screen.height / 2;
 		mainDialogX = Screen.width / 2 - mainDialogWidth / 2;
-		mainDialogY = Screen.height - mainDialogheight;
+		mainDialogY = Screen.height - mainDialogHeight;
 
 		// Buttons are the dialog width divided by 2.5, with height divided by 2.5 again, e.g. a
 		// 480 dialog gives 192 by 76.
@@ -174,7 +174,7 @@ public class MainMenuUI : MonoBehaviour {
 	    if(!isQuit)
 	    {
 	if (isMainMenu) {
-				Rect mainDialogRect = new Rect (mainDialogX, mainDialogY, mainDialogWidth, mainDialogheight);
+				Rect mainDialogRect = new Rect (mainDialogX, mainDialogY, mainDialogWidth, mainDialogHeight);
 				 GUI.DrawTexture(new Rect(0 , 0 , Screen.width , Screen.height) , mainMenuBG);
 				 // The music preference is stored as the strings "True" and "False"; a missing key
 				 // reads as empty and counts as not "True".

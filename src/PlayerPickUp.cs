@@ -11,8 +11,8 @@ public class PlayerPickUp : MonoBehaviour {
 	if(other.gameObject.tag == "OilDrum")
 	{
 	    // The oil drum adds the gap to 100, so fuel is set to exactly 100.
-	    float maxFuel =  100 - FirstPersonControl.maxFuel;
-		FirstPersonControl.maxFuel += maxFuel;
+	    float missingFuel =  100 - FirstPersonControl.maxFuel;
+		FirstPersonControl.maxFuel += missingFuel;
 		Destroy(other.gameObject);
 	}
 	
@@ -26,8 +26,8 @@ public class PlayerPickUp : MonoBehaviour {
 	if(other.gameObject.tag == "PowerPickup")
 	{
 	    // The power pickup sets max health to 100 in the same way.
-	    int maxHealth =  100 - GameControllerScript.maxHealth;
-	    GameControllerScript.maxHealth += maxHealth;
+	    int missingHealth =  100 - GameControllerScript.maxHealth;
+	    GameControllerScript.maxHealth += missingHealth;
 		Destroy(other.gameObject);
     }
 	// Only colliders tagged Fench become solid; every other collider touched, pickups included, is
