@@ -174,7 +174,6 @@ public class MainMenuUI : MonoBehaviour {
 	    if(!isQuit)
 	    {
 	if (isMainMenu) {
-				Rect mainDialogRect = new Rect (mainDialogX, mainDialogY, mainDialogWidth, mainDialogHeight);
 				 GUI.DrawTexture(new Rect(0 , 0 , Screen.width , Screen.height) , mainMenuBG);
 				 // The music preference is stored as the strings "True" and "False"; a missing key
 				 // reads as empty and counts as not "True".
